@@ -27,5 +27,22 @@ public abstract class Level : IDisposable
 
 	protected static GameObject Find(string name) => GameObject.Find(name);
 
+	protected static Vector3 Position(string name) => Find(name).transform.position;
+
+	// Loads the level and runs the opening crouch move to cubecenter.
+	protected static void ToLevel()
+	{
+		Engine.Load("Scene_02");
+		Host.Frames(40);
+	}
+
+	protected static void Until(Func<bool> condition, int frames = 1200)
+	{
+		for (int i = 0; i < frames && !condition(); i++) Host.Frames(1);
+		Assert.True(condition());
+	}
+
+	protected static void Fire() => Host.Touch(1100, 100);
+
 	protected static Engine.Drawn[] Drawn(string kind) => Engine.drawn.Where(d => d.kind == kind).ToArray();
 }
