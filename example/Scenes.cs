@@ -103,7 +103,7 @@ public static class Scenes
 
 	static readonly Vector3 cubecenter = new Vector3(42.87645f, 4.173649f, 86.1788f);
 	static readonly Quaternion facing = Quaternion.Euler(0, 184.5709f, 0);
-	static readonly Vector3 eye = cubecenter + facing * new Vector3(0, 1.8f, -3);
+	static readonly Vector3 eye = cubecenter + facing * new Vector3(0, 2.5f, -3);
 
 	// A point on the crosshair's ray from cubecenter after the view turns by yaw degrees.
 	static Vector3 Ahead(float yaw, float distance) => eye + Quaternion.Euler(0, 184.5709f + yaw, 0) * Vector3.forward * distance;
@@ -115,7 +115,7 @@ public static class Scenes
 		player.AddComponent<Animation>();
 		Obj("Marine_character", Vector3.zero, player).AddComponent<SkinnedMeshRenderer>();
 		Obj("AK74M_Scope_LOD0", Vector3.zero, player).AddComponent<SkinnedMeshRenderer>();
-		GameObject look = Obj("Camera", new Vector3(0, 1.8f, -3), player);
+		GameObject look = Obj("Camera", new Vector3(0, 2.5f, -3), player);
 		look.AddComponent<MouseLook>();
 		GameObject mainCamera = Obj("Main Camera", Vector3.zero, look, "MainCamera");
 		Camera cam = mainCamera.AddComponent<Camera>();
