@@ -121,7 +121,7 @@ public static class Scenes
 		Camera cam = mainCamera.AddComponent<Camera>();
 		Move(player);
 
-		GameObject healthbox = Off(Box(Obj("healthbox", Ahead(0, 10), tag: "healthbox"), new Vector3(1, 1, 1)));
+		GameObject healthbox = Off(Box(Obj("healthbox", Ahead(60, 10), tag: "healthbox"), new Vector3(1, 1, 1)));
 		GUISkin fireb = Skin("fireb", 3);
 		Fire(player, cam, fireb, healthbox);
 

@@ -17,7 +17,7 @@ public class EnemyTests : Level
 		Transform enemy = Find("Enemy1a").transform;
 		float health = GameManager.MAX_HEALTH;
 		Host.Frames(60);
-		Assert.InRange(health - GameManager.MAX_HEALTH, 40 * 0.15f, 60 * 0.15f);
+		Assert.Equal(60 * 0.15f, health - GameManager.MAX_HEALTH, 1);
 		float toPlayer = Quaternion.LookRotation(Position("player") - enemy.position).eulerAngles.y;
 		Assert.Equal(toPlayer, enemy.eulerAngles.y, 0);
 	}

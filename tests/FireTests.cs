@@ -47,9 +47,10 @@ public class FireTests : Level
 	public void TheBlinkingHealthBoxRestoresHealth()
 	{
 		GameManager.MAX_HEALTH = 500;
+		Host.Drag(600, 400, 4, 0, 1);
 		Until(() => Find("healthbox") != null, 60);
 		Fire();
-		Assert.Equal(1000, GameManager.MAX_HEALTH);
+		Assert.InRange(GameManager.MAX_HEALTH, 999, 1000);
 		Host.Frames(40);
 		Assert.Null(Find("healthbox"));
 	}

@@ -33,7 +33,8 @@ namespace UnityEngine
 		public static bool operator !=(Vector3 a, Vector3 b) => !(a == b);
 		public override bool Equals(object o) => o is Vector3 v && this == v;
 		public override int GetHashCode() => x.GetHashCode() ^ y.GetHashCode() << 2 ^ z.GetHashCode() >> 2;
-		public override string ToString() => $"({x:0.##}, {y:0.##}, {z:0.##})";
+		public override string ToString() => $"({Round(x)}, {Round(y)}, {Round(z)})";
+		static double Round(float v) => Math.Round(v, 2) + 0.0;
 
 		float sqrMagnitude => x * x + y * y + z * z;
 		public static float Dot(Vector3 a, Vector3 b) => a.x * b.x + a.y * b.y + a.z * b.z;
