@@ -13,6 +13,7 @@ public static class Host
 	public static void Start()
 	{
 		Engine.Reset();
+		pointer = new Vector2();
 		Engine.sceneLoader = Scenes.Build;
 		Engine.Load("MainMenu");
 	}

@@ -116,7 +116,7 @@ namespace UnityEngine
 	}
 
 	[Flags]
-	public enum RigidbodyConstraints { None = 0, FreezePosition = 14, FreezeRotation = 112, FreezeAll = 126 }
+	public enum RigidbodyConstraints { None = 0, FreezePosition = 14, FreezeAll = 126 }
 
 	public class Rigidbody : Component
 	{

@@ -46,15 +46,14 @@ namespace UnityEngine
 			AudioListener.volume = 1;
 			PlayerPrefs.Reload();
 			quit = false;
-			pointer = new Vector2();
 		}
 
-		public static void SetInput(Touch[] frameTouches, KeyCode[] frameKeys, Vector2 frameClick, bool clicked)
+		public static void SetInput(Touch[] frameTouches, KeyCode[] frameKeys, Vector2 pointerAt, bool clicked)
 		{
 			touches = frameTouches;
 			keys.Clear();
 			keys.UnionWith(frameKeys);
-			pointer = frameClick;
+			pointer = pointerAt;
 			click = clicked;
 		}
 
@@ -212,7 +211,7 @@ namespace UnityEngine
 		public static int height => 720;
 	}
 
-	public enum TouchPhase { Began, Moved, Stationary, Ended, Canceled }
+	public enum TouchPhase { Began, Moved, Stationary, Ended }
 
 	public struct Touch
 	{
@@ -303,7 +302,7 @@ namespace UnityEngine
 		public static void DrawLine(Vector3 start, Vector3 end, Color color) { }
 	}
 
-	public enum AndroidActivityIndicatorStyle { DontShow = -1, Large = 0 }
+	public enum AndroidActivityIndicatorStyle { Large }
 
 	public static class Handheld
 	{

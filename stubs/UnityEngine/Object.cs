@@ -15,7 +15,6 @@ namespace UnityEngine
 		public static bool operator !=(Object a, Object b) => !(a == b);
 		public override bool Equals(object o) => o is Object other && this == other;
 		public override int GetHashCode() => base.GetHashCode();
-		public override string ToString() => name;
 
 		public static void Destroy(Object obj) => Destroy(obj, 0);
 		public static void Destroy(Object obj, float t)
