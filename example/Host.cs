@@ -63,8 +63,9 @@ public static class Host
 	public static void Run(string line)
 	{
 		string[] w = line.Split(' ', StringSplitOptions.RemoveEmptyEntries);
+		string command = w.Length == 0 ? "" : w[0];
 		float[] n = w.Skip(1).Select(s => float.TryParse(s, out float v) ? v : float.NaN).ToArray();
-		string command = w.Length == 0 || (n.Any(float.IsNaN) && w[0] != "key" && w[0] != "where") ? "" : w[0];
+		if (n.Any(float.IsNaN)) n = new float[0];
 		if (command == "frames" && n.Length == 1) Frames((int)n[0]);
 		else if (command == "click" && n.Length == 2) Click(n[0], n[1]);
 		else if (command == "touch" && (n.Length == 2 || n.Length == 3)) Touch(n[0], n[1], n.Length == 3 ? (int)n[2] : 1);

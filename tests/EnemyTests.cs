@@ -1,7 +1,7 @@
 using UnityEngine;
 using Xunit;
 
-public class EnemyTests : Level
+public class EnemyTests : Session
 {
 	public EnemyTests() => ToLevel();
 

@@ -1,7 +1,7 @@
 using UnityEngine;
 using Xunit;
 
-public class FireTests : Level
+public class FireTests : Session
 {
 	public FireTests() => ToLevel();
 

@@ -2,7 +2,7 @@ using System.IO;
 using UnityEngine;
 using Xunit;
 
-public class HudTests : Level
+public class HudTests : Session
 {
 	public HudTests() => ToLevel();
 

@@ -1,7 +1,7 @@
 using UnityEngine;
 using Xunit;
 
-public class IntroTests : Level
+public class IntroTests : Session
 {
 	public IntroTests()
 	{

@@ -1,7 +1,7 @@
 using UnityEngine;
 using Xunit;
 
-public class LookTests : Level
+public class LookTests : Session
 {
 	static Vector3 Angles() => Find("Camera").transform.localRotation.eulerAngles;
 

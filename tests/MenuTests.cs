@@ -2,7 +2,7 @@ using System.IO;
 using UnityEngine;
 using Xunit;
 
-public class MenuTests : Level
+public class MenuTests : Session
 {
 	public MenuTests() => Host.Frames(1);
 

@@ -9,12 +9,12 @@ using Xunit;
 /// <summary>
 /// Starts the example's host afresh, with no saved preferences, and captures what it prints.
 /// </summary>
-public abstract class Level : IDisposable
+public abstract class Session : IDisposable
 {
 	readonly StringWriter output = new StringWriter();
 	readonly TextWriter console = Console.Out;
 
-	protected Level()
+	protected Session()
 	{
 		File.Delete("PlayerPrefs.txt");
 		Console.SetOut(output);
