@@ -77,8 +77,8 @@ namespace UnityEngine
 		{
 			Time.deltaTime = Time.timeScale / 60f;
 			Time.time += Time.deltaTime;
-			Awake();
 			Overlaps();
+			Awake();
 			foreach (MonoBehaviour b in Behaviours())
 			{
 				if (b.enabled && !b.started && b.gameObject.activeInHierarchy)
