@@ -77,6 +77,7 @@ namespace UnityEngine
 		{
 			Time.deltaTime = Time.timeScale / 60f;
 			Time.time += Time.deltaTime;
+			Awake();
 			Overlaps();
 			Awake();
 			foreach (MonoBehaviour b in Behaviours())
