@@ -43,6 +43,12 @@ public static class Scenes
 	static AnimationClip Clip(string name) => new AnimationClip { name = name };
 	static GameObject Effect(string name) => Engine.Prefab(new GameObject(name));
 
+	// Sets each named public field to a blank placeholder named after it.
+	static void Fill<T>(object target, Func<string, T> placeholder, params string[] fields)
+	{
+		foreach (string field in fields) target.GetType().GetField(field).SetValue(target, placeholder(field));
+	}
+
 	static GUISkin Skin(string name, int styles)
 	{
 		GUISkin skin = new GUISkin { name = name, customStyles = new GUIStyle[styles] };
@@ -131,8 +137,7 @@ public static class Scenes
 		manager.fadeouttexture = Off(Obj("fadeouttexture", Vector3.zero));
 		manager.trigger = Off(Obj("trigger", Vector3.zero));
 		manager.trigger2 = Off(Obj("trigger2", Vector3.zero));
-		foreach (string texture in new[] { "texBG", "gameoverTex", "crosshair", "ribbonbg", "clockBG", "clockFG", "grenadeTex", "bulletsTex" })
-			typeof(GameManager).GetField(texture).SetValue(manager, Tex(texture));
+		Fill(manager, Tex, "texBG", "gameoverTex", "crosshair", "ribbonbg", "clockBG", "clockFG", "grenadeTex", "bulletsTex");
 
 		Box(Obj("Terrain", new Vector3(40, -1, 80), tag: "Terrain"), new Vector3(400, 2, 400));
 		Box(Obj("crate", Ahead(30, 15), tag: "box"), new Vector3(2, 2, 2));
@@ -156,10 +161,8 @@ public static class Scenes
 		move.botleft = Obj("botleft", new Vector3(49.42489f, 6.40157f, 97.43701f));
 		move.botright = Obj("botright", new Vector3(38.88107f, 7.268605f, 99.09543f));
 		move.guiSkin = Skin("guiSkin", 10);
-		foreach (string clip in new[] { "rightrun", "rightleft", "rightfwd", "rightbwd", "idle", "crouchanim", "crouchidle" })
-			typeof(move2).GetField(clip).SetValue(move, Clip(clip));
-		foreach (string texture in new[] { "rightbtnTexture", "leftbtnTexture", "fwdbtnTexture", "bwdbtnTexture" })
-			typeof(move2).GetField(texture).SetValue(move, Tex(texture));
+		Fill(move, Clip, "rightrun", "rightleft", "rightfwd", "rightbwd", "idle", "crouchanim", "crouchidle");
+		Fill(move, Tex, "rightbtnTexture", "leftbtnTexture", "fwdbtnTexture", "bwdbtnTexture");
 	}
 
 	static void Fire(GameObject player, Camera cam, GUISkin fireb, GameObject healthbox)
@@ -187,12 +190,9 @@ public static class Scenes
 		fire.healthbox = healthbox;
 		fire.grenadeLauncherPrefab = rocket;
 		fire.prefebexplosion = explosion;
-		foreach (string effect in new[] { "prefebBlood", "muzzleFlash", "prefabConcrete", "prefabdust", "prefabwood", "prefabMetal", "prefabsmoke" })
-			typeof(firebutton).GetField(effect).SetValue(fire, Effect(effect));
-		foreach (string sound in new[] { "FireSound", "bullethitboxSound", "playerhitenemy", "bullethitstoneSound", "bullethitmetalSound", "ReloadSound" })
-			typeof(firebutton).GetField(sound).SetValue(fire, Sound(sound));
-		foreach (string texture in new[] { "FireTexture", "bulletTexture", "bulletbgTexture", "grenadeTex" })
-			typeof(firebutton).GetField(texture).SetValue(fire, Tex(texture));
+		Fill(fire, Effect, "prefebBlood", "muzzleFlash", "prefabConcrete", "prefabdust", "prefabwood", "prefabMetal", "prefabsmoke");
+		Fill(fire, Sound, "FireSound", "bullethitboxSound", "playerhitenemy", "bullethitstoneSound", "bullethitmetalSound", "ReloadSound");
+		Fill(fire, Tex, "FireTexture", "bulletTexture", "bulletbgTexture", "grenadeTex");
 	}
 
 	static GameObject Enemy(string name, string tag, Vector3 position, GameObject group)

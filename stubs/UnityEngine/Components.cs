@@ -43,7 +43,7 @@ namespace UnityEngine
 		{
 			hitInfo = new RaycastHit { distance = float.PositiveInfinity };
 			Vector3 d = ray.direction.normalized;
-			foreach (Collider c in Engine.Live().SelectMany(g => g.components.OfType<Collider>()).Where(c => c.enabled))
+			foreach (Collider c in Engine.Colliders())
 			{
 				Vector3 min = c.transform.position - c.HalfSize(), max = c.transform.position + c.HalfSize();
 				float near = 0, far = maxDistance;

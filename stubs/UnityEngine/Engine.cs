@@ -71,6 +71,8 @@ namespace UnityEngine
 
 		internal static IEnumerable<GameObject> Live() => objects.Where(g => g.activeInHierarchy);
 
+		internal static IEnumerable<Collider> Colliders() => Live().SelectMany(g => g.components.OfType<Collider>()).Where(c => c.enabled);
+
 		static List<MonoBehaviour> Behaviours() => Live().SelectMany(g => g.components.OfType<MonoBehaviour>()).ToList();
 
 		public static void Frame()
@@ -145,7 +147,7 @@ namespace UnityEngine
 		// either is a trigger and OnCollisionEnter otherwise.
 		static void Overlaps()
 		{
-			List<Collider> colliders = Live().SelectMany(g => g.components.OfType<Collider>()).Where(c => c.enabled).ToList();
+			List<Collider> colliders = Colliders().ToList();
 			var now = new HashSet<(Collider, Collider)>();
 			for (int i = 0; i < colliders.Count; i++)
 			{
