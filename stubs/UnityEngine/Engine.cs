@@ -128,12 +128,6 @@ namespace UnityEngine
 
 		static void Remove(Object obj)
 		{
-			if (obj is Component c)
-			{
-				c.destroyed = true;
-				c.gameObject.components.Remove(c);
-				return;
-			}
 			GameObject go = (GameObject)obj;
 			foreach (GameObject g in go.Tree().ToList())
 			{
