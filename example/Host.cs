@@ -57,7 +57,13 @@ public static class Host
 	public static string Where(string name)
 	{
 		GameObject go = GameObject.Find(name);
-		return go ? $"{name} at {go.transform.position} angles {go.transform.eulerAngles}" : name + " is not there";
+		if (!go) return name + " is not there";
+		string line = $"{name} at {go.transform.position} angles {go.transform.eulerAngles}";
+		Camera cam = go.GetComponent<Camera>();
+		Renderer renderer = go.GetComponent<Renderer>();
+		if (cam) line += $" field of view {cam.fieldOfView:0.##} camera {(cam.enabled ? "on" : "off")}";
+		if (renderer) line += renderer.enabled ? " shown" : " hidden";
+		return line;
 	}
 
 	public static void Run(string line)
@@ -72,7 +78,7 @@ public static class Host
 		else if (command == "drag" && n.Length == 5) Drag(n[0], n[1], n[2], n[3], (int)n[4]);
 		else if (command == "key" && w.Length == 2 && Enum.TryParse(w[1], out KeyCode key)) Key(key);
 		else if (command == "screen") Console.WriteLine(Screen());
-		else if (command == "where" && w.Length == 2) Console.WriteLine(Where(w[1]));
+		else if (command == "where" && w.Length > 1) Console.WriteLine(Where(string.Join(" ", w.Skip(1))));
 		else Console.WriteLine(commands);
 	}
 }

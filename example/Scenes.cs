@@ -195,13 +195,20 @@ public static class Scenes
 		Fill(fire, Tex, "FireTexture", "bulletTexture", "bulletbgTexture", "grenadeTex");
 	}
 
+	// Each death clip lasts as long as the Destroy delay that follows it in the scripts.
+	static readonly (string name, float length)[] deaths =
+	{
+		("Daying_on_belt", 2.7f), ("Daying_on_back", 1.1f), ("MG_Die_on_back", 1), ("MG_Die_on_belt", 2.7f), ("Daying_lying", 0.5f), ("MG_Die_belly", 0.53f)
+	};
+
 	static GameObject Enemy(string name, string tag, Vector3 position, GameObject group)
 	{
 		GameObject enemy = Obj(name, position, group, tag);
 		enemy.transform.rotation = Quaternion.Euler(0, 4.5709f, 0);
 		enemy.AddComponent<CapsuleCollider>();
 		enemy.AddComponent<Rigidbody>();
-		enemy.AddComponent<Animation>();
+		Animation animation = enemy.AddComponent<Animation>();
+		foreach (var death in deaths) animation.AddClip(new AnimationClip { name = death.name, length = death.length }, death.name);
 		return enemy;
 	}
 

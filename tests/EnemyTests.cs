@@ -61,6 +61,24 @@ public class EnemyTests : Session
 	}
 
 	[Fact]
+	public void AHelicopterEnemyShotOnItsWayOutStaysWhereItFellUntilItIsGone()
+	{
+		Clear("group0");
+		Host.Frames(2);
+		GameObject enemy = GameObject.FindGameObjectsWithTag("heliEnemies")[0];
+		Until(() => enemy.transform.position.z > 70, 1800);
+		Find("Camera").transform.LookAt(enemy.transform.position + new Vector3(0, 0, 0.4f));
+		Fire();
+		Vector3 fell = enemy.transform.position;
+		while (enemy)
+		{
+			Assert.Equal(fell, enemy.transform.position);
+			Host.Frames(1);
+		}
+		Assert.False(GameManager.isGameOver);
+	}
+
+	[Fact]
 	public void DeathPlaysTheNamedEnemysClipAndDestroysIt()
 	{
 		GameObject top = Find("Enemy1a"), walker = Find("Enemy1b");

@@ -133,7 +133,10 @@ namespace UnityEngine
 	public enum WrapMode { Default = 0, Once = 1, Loop = 2, ClampForever = 8 }
 	public enum PlayMode { StopSameLayer = 0, StopAll = 4 }
 
-	public class AnimationClip : Object { }
+	public class AnimationClip : Object
+	{
+		public float length { get; set; }
+	}
 
 	public class AnimationState
 	{
@@ -167,6 +170,8 @@ namespace UnityEngine
 			state.playing = true;
 			state.start = Time.time;
 		}
+
+		public void AddClip(AnimationClip clip, string newName) => states[newName] = new AnimationState { length = clip.length };
 
 		public void Stop(string name) => this[name].playing = false;
 		public bool IsPlaying(string name) => states.TryGetValue(name, out AnimationState s) && s.Running;
