@@ -185,7 +185,7 @@ namespace UnityEngine
 			var key = (b.GetType(), message);
 			if (!methods.TryGetValue(key, out MethodInfo m))
 				methods[key] = m = b.GetType().GetMethod(message, BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic);
-			if (m == null || b.destroyed || b.gameObject.destroyed) return;
+			if (m == null || !b) return;
 			try
 			{
 				m.Invoke(b, m.GetParameters().Length == 0 ? null : args);

@@ -10,7 +10,8 @@ namespace UnityEngine
 		public string name;
 		internal bool destroyed;
 
-		public static implicit operator bool(Object o) => !(o is null) && !o.destroyed;
+		// A component goes with its game object.
+		public static implicit operator bool(Object o) => !(o is null) && !(o is Component c ? c.gameObject : o).destroyed;
 		public static bool operator ==(Object a, Object b) => a ? (object)a == b : !b;
 		public static bool operator !=(Object a, Object b) => !(a == b);
 		public override bool Equals(object o) => o is Object other && this == other;
