@@ -60,6 +60,7 @@ public class GameManager : MonoBehaviour
 	public GameObject trigger2;
 	private SkinnedMeshRenderer child1;
 	private SkinnedMeshRenderer child2;
+	private bool dying;
 	public Texture grenadeTex;
 	public Texture bulletsTex;
 
@@ -272,10 +273,11 @@ public class GameManager : MonoBehaviour
 		}
 		
 		// Death sequence: enable the triggers, release the enemy flags, and play the death
-		// animation on layer 1. Invoke uses scaled time, so hit runs 1.7 s later and game over
-		// follows 2 s after that.
-		if(currentHealth<=0)
+		// animation on layer 1, once. Invoke uses scaled time, so hit runs 1.7 s later and game
+		// over follows 2 s after that.
+		if(currentHealth<=0 && !dying)
 		{
+			dying = true;
 			trigger.SetActive(true);
 			trigger2.SetActive(true);
 

@@ -133,8 +133,8 @@ public class MainMenu : MonoBehaviour {
 		if(smallbackRect.Contains(Event.current.mousePosition)){
 			_backRect = bigbackRect;
 		}
-		GUI.DrawTexture(new Rect(Screen.width*0.01f,Screen.height*0.15f,Screen.width*0.4f,Screen.width*0.4f*257/650),texTitle);
 		GUI.DrawTexture(new Rect(0,0,(float)Screen.width,(float)Screen.height),bg_wall);
+		GUI.DrawTexture(new Rect(Screen.width*0.01f,Screen.height*0.15f,Screen.width*0.4f,Screen.width*0.4f*257/650),texTitle);
 		
 		if(!isQuit) {
 			

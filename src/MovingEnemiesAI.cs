@@ -62,6 +62,7 @@ public class MovingEnemiesAI : MonoBehaviour {
 			{
 				model.animation.Play(idleAnim.name);
 				CancelInvoke("Anim");
+				isAttackAnimationStart = false;
 			}
 			
 		}
@@ -133,8 +134,8 @@ public class MovingEnemiesAI : MonoBehaviour {
 		model.animation[attackAnim.name].speed = 0.7f;
 		model.animation.Play(attackAnim.name);
 		
-		// isAttackAnimationStart is never cleared here, so each enemy starts the 0.5 s firing
-		// repeat at most once until CancelInvoke.
+		// isAttackAnimationStart is not cleared here, so each enemy starts the 0.5 s firing
+		// repeat once until Update cancels it.
 		if(model.animation.IsPlaying(attackAnim.name) && !isAttackAnimationStart)
 		{
 			InvokeRepeating("Anim",0,0.5f);

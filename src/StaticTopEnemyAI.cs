@@ -78,13 +78,13 @@ public class StaticTopEnemyAI: MonoBehaviour{
 			    !this.model.animation.IsPlaying("Daying_lying")
 			    )
 			{
-				if (this.model.animation.IsPlaying("Daying_on_belt") || 
+				if (!(this.model.animation.IsPlaying("Daying_on_belt") || 
 				    this.model.animation.IsPlaying("Daying_on_back") || 
 				    this.model.animation.IsPlaying("MG_Die_on_back") || 
 				    this.model.animation.IsPlaying("MG_Die_on_belt") ||
 				    this.model.animation.IsPlaying("Daying_squat") ||
 				    this.model.animation.IsPlaying("Daying_lying")
-				    ) 
+				    )) 
 				{
 					// A factor of deltaTime * 9 is about 0.15 at 60 fps, so each frame covers
 					// roughly 15% of the remaining angle.
@@ -167,6 +167,7 @@ public class StaticTopEnemyAI: MonoBehaviour{
 		    )
 		{
 			CancelInvoke("Anim");
+			this.isAttackAnimationStart = false;
 			return;
 		}
 		
@@ -202,7 +203,8 @@ public class StaticTopEnemyAI: MonoBehaviour{
 			this.model.animation[this.attackAnim.name].speed = 0.7f;
 			
 			this.model.animation.Play(this.attackAnim.name);
-			// The flag is never cleared, so Anim is scheduled only once per enemy.
+			// The flag is cleared only when a hit or death clip cancels Anim, so Anim is scheduled
+			// once per attack.
 			if(this.model.animation.IsPlaying(this.attackAnim.name) && !this.isAttackAnimationStart) {
 				
 				this.InvokeRepeating("Anim", 0f,0.5f);

@@ -600,8 +600,6 @@ public class firebutton : MonoBehaviour {
 				GameManager.score += 5;
 			}
 		}
-		// In this loop the score line sits outside the distance check, so every gun enemy adds 5
-		// whether or not it is in range.
 		for(int i = 0;i< gunenemies.Length;i++)
 		{
 			float dis = Vector3.Distance(hit.point,gunenemies[i].transform.position);
@@ -620,8 +618,8 @@ public class firebutton : MonoBehaviour {
 					gunenemies[i].gameObject.animation.Play("MG_Die_on_belt",PlayMode.StopAll);
 					Destroy(gunenemies[i].gameObject,2.7f);
 				}
+				GameManager.score += 5;
 			}
-			GameManager.score += 5;
 		}
 		for(int i=0;i<rifleenemies3.Length;i++)
 		{

@@ -55,9 +55,9 @@ public class missileLaunch : MonoBehaviour{
 		if(RotateHeli){
 			Vector3 targetDir = helidownpos.transform.position - heli.transform.position;
 			targetDir.y -= verticalDistance;
-			// Min is taken per axis. Example: targetDir (10,0,0), maxMovementSpeed 5 and deltaTime
-			// 0.02 give 0.2 against 0.1, so the move is 0.1.
-			heli.transform.position += Vector3.Min(targetDir * Time.deltaTime, targetDir.normalized * maxMovementSpeed * Time.deltaTime);
+			// The move is capped at maxMovementSpeed. Example: targetDir (10,0,0), maxMovementSpeed 5
+			// and deltaTime 0.02 give 0.2 against 0.1, so the move is 0.1.
+			heli.transform.position += Vector3.ClampMagnitude(targetDir * Time.deltaTime, maxMovementSpeed * Time.deltaTime);
 			heli.transform.Rotate(new Vector3(5,5,0),Space.Self);
 		}
 	}

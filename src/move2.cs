@@ -533,7 +533,7 @@ public class move2 : MonoBehaviour {
             if (player.transform.position != new Vector3(49.52234f, 4.25726f, 85.88644f))
             {
                 transform.position = Vector3.MoveTowards(transform.position, cube2.transform.position, 5.0f * Time.deltaTime);
-                player.animation.Play(rightbwd.name, PlayMode.StopAll);
+                player.animation.Play(rightfwd.name, PlayMode.StopAll);
             }
 
             if (player.transform.position == new Vector3(49.52234f, 4.25726f, 85.88644f))

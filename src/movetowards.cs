@@ -46,9 +46,15 @@ public class movetowards : MonoBehaviour {
 	void Update () {
 		float moveSpeed = 20f * Time.deltaTime;
 		transform.Translate(Vector3.forward * moveSpeed);
-			
-		// Enemy lists are refreshed every frame so the collision handler sees enemies spawned or
-		// destroyed since the last frame; before the first Update they are null.
+	}
+		
+	/// <summary>
+	/// Every enemy list is scanned against the explosion's position, so the blast radius is centred
+	/// where the rocket stood at impact.
+	/// </summary>
+	void OnCollisionEnter(Collision col)
+	{
+		// Enemy lists are read at the collision, so they hold the enemies alive at the blast.
 		rifleenemies = GameObject.FindGameObjectsWithTag("rifleenemy");
 		gunenemies = GameObject.FindGameObjectsWithTag("gunenemy");
 		
@@ -59,14 +65,7 @@ public class movetowards : MonoBehaviour {
 		gunenemies4 = GameObject.FindGameObjectsWithTag("gunenemy4");
 		
 		heliEnemies = GameObject.FindGameObjectsWithTag("heliEnemies");
-	}
-		
-	/// <summary>
-	/// Every enemy list is scanned against the explosion's position, so the blast radius is centred
-	/// where the rocket stood at impact.
-	/// </summary>
-	void OnCollisionEnter(Collision col)
-	{
+
 		// Setting the trail time to 0 clears the trail at once instead of letting it fade behind
 		// the explosion.
 		gameObject.GetComponentInChildren<TrailRenderer>().time = 0;
@@ -75,9 +74,7 @@ public class movetowards : MonoBehaviour {
 		// its position because Destroy is deferred.
 		Destroy(explosioneffect, 5);
 		audio.PlayOneShot(explosionsound);
-		// Destroys an object found by this exact name, which need not be this rocket; a null
-		// result is destroyed if no object is so named.
-		Destroy (GameObject.Find ("Rocket2(Clone)"), 4);
+		Destroy (gameObject, 4);
 
 		
 		for (int i = 0; i < rifleenemies.Length; i++)

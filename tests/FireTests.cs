@@ -105,6 +105,27 @@ public class FireTests : Session
 	}
 
 	[Fact]
+	public void EachGrenadeIsGoneFourSecondsAfterItsBlast()
+	{
+		for (int i = 0; i < 2; i++)
+		{
+			Host.Click(1080, 420);
+			Fire();
+		}
+		Until(() => Find("Rocket2(Clone)") == null, 400);
+	}
+
+	[Fact]
+	public void AGrenadeLaunchedIntoAnEnemyRightAheadKillsIt()
+	{
+		Find("Enemy1a").transform.position = Position("grenadepos");
+		Host.Click(1080, 420);
+		Fire();
+		Host.Frames(1);
+		Assert.Equal(5, GameManager.score);
+	}
+
+	[Fact]
 	public void AtMostFiveGrenadesCanBeArmed()
 	{
 		for (int i = 0; i < 5; i++) Host.Click(1080, 420);

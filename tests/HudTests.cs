@@ -85,6 +85,7 @@ public class HudTests : Session
 		Assert.False(Find("AK74M_Scope_LOD0").GetComponent<SkinnedMeshRenderer>().enabled);
 		Until(() => GameManager.isGameOver, 130);
 		Host.Frames(1);
+		Assert.Equal(1, Printed().Split("Chartboost").Length - 1);
 		Assert.Contains(Drawn("DrawTexture"), d => d.what == "gameoverTex");
 		Assert.Equal(0, Time.timeScale);
 		Host.Click(x, 400);

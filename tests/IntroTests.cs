@@ -20,8 +20,13 @@ public class IntroTests : Session
 		Assert.Contains("i hit the heli", Printed());
 		Assert.NotNull(Find("explosion"));
 		float height = heli.transform.position.y;
-		Host.Frames(30);
-		Assert.True(heli.transform.position.y < height - 5);
+		for (int i = 0; i < 30; i++)
+		{
+			Vector3 from = heli.transform.position;
+			Host.Frames(1);
+			Assert.InRange(Vector3.Distance(from, heli.transform.position), 0.1f, 10 / 60f + 1e-4f);
+		}
+		Assert.True(heli.transform.position.y < height - 4);
 
 		Until(() => Find("texture") != null);
 		Assert.False(Find("Camera").GetComponent<CustomCamera>().enabled);

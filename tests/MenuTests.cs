@@ -65,6 +65,13 @@ public class MenuTests : Session
 	}
 
 	[Fact]
+	public void TheTitleIsDrawnOverTheBackground()
+	{
+		string[] textures = System.Array.ConvertAll(Drawn("DrawTexture"), d => d.what);
+		Assert.True(System.Array.IndexOf(textures, "texTitle") > System.Array.IndexOf(textures, "bg_wall"));
+	}
+
+	[Fact]
 	public void StartStoresAnUnknownSoundSettingAsOn()
 	{
 		File.WriteAllText("PlayerPrefs.txt", "SoundOn=maybe");
