@@ -128,7 +128,7 @@ public class move2 : MonoBehaviour {
         // 184.5709, steps toward the target cube, and plays a movement clip. On arrival it clears
         // its own flag, restores firing and the crosshair, shows the sniper and schedules the
         // zoom. The literal coordinates in each block must match its target object's position.
-        if (btru)
+        if (centertoright)
         {
             // Yaw is forced every frame while moving, so the player keeps facing the same way no
             // matter which direction it runs.
@@ -141,7 +141,7 @@ public class move2 : MonoBehaviour {
 
             if (player.transform.position == new Vector3(34.24499f, 4.681847f, 86.07887f))
             {
-                btru = false;
+                centertoright = false;
                 disableFire = false;
                 hideotherbuttons = false;
                 hideCrossAir = false;
@@ -156,7 +156,7 @@ public class move2 : MonoBehaviour {
         }
 
         // Center (0) to left (2) uses cube2 and the rightleft clip.
-        if (btrup)
+        if (centertoleft)
         {
             player.transform.eulerAngles = new Vector3(0, 184.5709f, 0);
             if (player.transform.position != new Vector3(49.52234f, 4.25726f, 85.88644f))
@@ -167,7 +167,7 @@ public class move2 : MonoBehaviour {
 
             if (player.transform.position == new Vector3(49.52234f, 4.25726f, 85.88644f))
             {
-                btrup = false;
+                centertoleft = false;
                 disableFire = false;
                 hideotherbuttons = false;
                 hideCrossAir = false;
@@ -179,7 +179,7 @@ public class move2 : MonoBehaviour {
         }
 
         // Center (0) to up-center (3) uses cube3.
-        if (btruf)
+        if (centertoupcenter)
         {
             player.transform.eulerAngles = new Vector3(0, 184.5709f, 0);
             // This logs to the console every frame while the move is active.
@@ -192,7 +192,7 @@ public class move2 : MonoBehaviour {
 
             if (player.transform.position == new Vector3(41.71848f, 3.353557f, 80.4964f))
             {
-                btruf = false;
+                centertoupcenter = false;
                 disableFire = false;
                 hideotherbuttons = false;
                 hideCrossAir = false;
@@ -204,7 +204,7 @@ public class move2 : MonoBehaviour {
         }
 
         // Center (0) to bottom-center (6) uses cube4.
-        if (btrub)
+        if (centertobotcenter)
         {
 
             player.transform.eulerAngles = new Vector3(0, 184.5709f, 0);
@@ -216,7 +216,7 @@ public class move2 : MonoBehaviour {
 
             if (player.transform.position == new Vector3(44.09241f, 5.502979f, 97.5756f))
             {
-                btrub = false;
+                centertobotcenter = false;
                 disableFire = false;
                 hideotherbuttons = false;
                 hideCrossAir = false;
@@ -251,7 +251,7 @@ public class move2 : MonoBehaviour {
         }
 
         // Left (2) back to center (0).
-        if (btleffttocenterright)
+        if (btlefttocenterright)
         {
             player.transform.eulerAngles = new Vector3(0, 184.5709f, 0);
             if (player.transform.position != new Vector3(42.87645f, 4.173649f, 86.1788f))
@@ -262,7 +262,7 @@ public class move2 : MonoBehaviour {
 
             if (player.transform.position == new Vector3(42.87645f, 4.173649f, 86.1788f))
             {
-                btleffttocenterright = false;
+                btlefttocenterright = false;
                 disableFire = false;
                 hideotherbuttons = false;
                 hideCrossAir = false;
@@ -390,7 +390,7 @@ public class move2 : MonoBehaviour {
         }
 
         // Up-right (4) down to right (1).
-        if (rightuptodownright)
+        if (uprighttoright)
         {
             player.transform.eulerAngles = new Vector3(0, 184.5709f, 0);
             if (player.transform.position != new Vector3(34.24499f, 4.681847f, 86.07887f))
@@ -401,7 +401,7 @@ public class move2 : MonoBehaviour {
 
             if (player.transform.position == new Vector3(34.24499f, 4.681847f, 86.07887f))
             {
-                rightuptodownright = false;
+                uprighttoright = false;
                 disableFire = false;
                 hideotherbuttons = false;
                 hideCrossAir = false;
@@ -413,7 +413,7 @@ public class move2 : MonoBehaviour {
         }
 
         // Bottom-center (6) forward to center (0).
-        if (centertodownpos)
+        if (botcentertocenter)
         {
             player.transform.eulerAngles = new Vector3(0, 184.5709f, 0);
             if (player.transform.position != new Vector3(42.87645f, 4.173649f, 86.1788f))
@@ -424,7 +424,7 @@ public class move2 : MonoBehaviour {
 
             if (player.transform.position == new Vector3(42.87645f, 4.173649f, 86.1788f))
             {
-                centertodownpos = false;
+                botcentertocenter = false;
                 disableFire = false;
                 hideotherbuttons = false;
                 hideCrossAir = false;
@@ -459,7 +459,7 @@ public class move2 : MonoBehaviour {
         }
 
         // Up-left (5) back to left (2).
-        if (postoplefttobottomleft)
+        if (posuplefttoleft)
         {
             player.transform.eulerAngles = new Vector3(0, 184.5709f, 0);
             if (player.transform.position != new Vector3(49.52234f, 4.25726f, 85.88644f))
@@ -470,7 +470,7 @@ public class move2 : MonoBehaviour {
 
             if (player.transform.position == new Vector3(49.52234f, 4.25726f, 85.88644f))
             {
-                postoplefttobottomleft = false;
+                posuplefttoleft = false;
                 disableFire = false;
                 hideotherbuttons = false;
                 hideCrossAir = false;
@@ -644,7 +644,7 @@ public class move2 : MonoBehaviour {
         }
 
         // Bottom-right (7) forward to right (1).
-        if (posbotrighttoupright)
+        if (posbotrighttoright)
         {
             player.transform.eulerAngles = new Vector3(0, 184.5709f, 0);
             if (player.transform.position != new Vector3(34.24499f, 4.681847f, 86.07887f))
@@ -655,7 +655,7 @@ public class move2 : MonoBehaviour {
 
             if (player.transform.position == new Vector3(34.24499f, 4.681847f, 86.07887f))
             {
-                posbotrighttoupright = false;
+                posbotrighttoright = false;
                 disableFire = false;
                 hideotherbuttons = false;
                 hideCrossAir = false;
@@ -692,22 +692,22 @@ public class move2 : MonoBehaviour {
 
 
 
-    bool btru;
-    bool btrup;
-    bool btruf;
-    bool btrub;
+    bool centertoright;
+    bool centertoleft;
+    bool centertoupcenter;
+    bool centertobotcenter;
     bool btruleft;
     bool btrighttocenterleft;
-    bool btleffttocenterright;
+    bool btlefttocenterright;
     bool btrightup;
     bool upcenterpostoright;
     bool btRighttoupcenterleft;
     bool btupcentertoleft;
     bool uplefttocenterright;
-    bool rightuptodownright;
-    bool centertodownpos;
+    bool uprighttoright;
+    bool botcentertocenter;
     bool poscenteruptodown;
-    bool postoplefttobottomleft;
+    bool posuplefttoleft;
     bool poslefttotopleft;
     bool poscntrlefttobotmleft;
     bool posbotlefttoupcntrleft;
@@ -715,7 +715,7 @@ public class move2 : MonoBehaviour {
     bool posbotcentrtobotleft;
     bool posbotcentertobotright;
     bool posbotrighttobotcenter;
-    bool posbotrighttoupright;
+    bool posbotrighttoright;
     bool posrighttobotright;
     /// <summary>
     /// This is true while moving, and other scripts read it to hide the crosshair.
@@ -808,21 +808,21 @@ public class move2 : MonoBehaviour {
                     // the button is hidden there.
                     if (point == 0)
                     {
-                        btru = true;
+                        centertoright = true;
                         point = 1;
 
 
                     }
                     else if (point == 2)
                     {
-                        btrup = false;
-                        btleffttocenterright = true;
+                        centertoleft = false;
+                        btlefttocenterright = true;
                         point = 0;
                     }
                     else if (point == 3)
                     {
                         upcenterpostoright = true;
-                        btruf = false;
+                        centertoupcenter = false;
                         point = 4;
                     }
                     else if (point == 5)
@@ -884,7 +884,7 @@ public class move2 : MonoBehaviour {
                     // chain two moves from one tap.
                     if (point == 0)
                     {
-                        btrup = true;
+                        centertoleft = true;
                         point = 2;
 
 
@@ -892,7 +892,7 @@ public class move2 : MonoBehaviour {
                     if (point == 1)
                     {
                         btrighttocenterleft = true;
-                        btrup = false;
+                        centertoleft = false;
                         point = 0;
                     }
                     if (point == 4)
@@ -957,7 +957,7 @@ public class move2 : MonoBehaviour {
 
                     if (point == 0)
                     {
-                        btruf = true;
+                        centertoupcenter = true;
                         btrighttocenterleft = false;
                         point = 3;
 
@@ -974,8 +974,8 @@ public class move2 : MonoBehaviour {
 
                     else if (point == 6)
                     {
-                        centertodownpos = true;
-                        btrub = false;
+                        botcentertocenter = true;
+                        centertobotcenter = false;
                         point = 0;
                     }
 
@@ -993,7 +993,7 @@ public class move2 : MonoBehaviour {
 
                     else if (point == 7)
                     {
-                        posbotrighttoupright = true;
+                        posbotrighttoright = true;
                         point = 1;
                     }
 
@@ -1036,26 +1036,26 @@ public class move2 : MonoBehaviour {
 
                     if (point == 0)
                     {
-                        btrub = true;
+                        centertobotcenter = true;
                         point = 6;
 
 
                     }
                     else if (point == 4)
                     {
-                        rightuptodownright = true;
+                        uprighttoright = true;
                         btRighttoupcenterleft = false;
                         point = 1;
                     }
                     else if (point == 3)
                     {
                         poscenteruptodown = true;
-                        btruf = false;
+                        centertoupcenter = false;
                         point = 0;
                     }
                     else if (point == 5)
                     {
-                        postoplefttobottomleft = true;
+                        posuplefttoleft = true;
                         btupcentertoleft = false;
                         point = 2;
                     }
