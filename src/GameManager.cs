@@ -37,7 +37,7 @@ public class GameManager : MonoBehaviour
 	public static int score;
 	private int bestScore;
 	public Texture ribbonbg;
-	public static float MAX_HEALTH;
+	public static float health;
 	public static float currentHealth=1000;
 	private int INITIAL_HEALTH =1000;
 	private int btnHealthX;
@@ -58,8 +58,8 @@ public class GameManager : MonoBehaviour
 	public static bool death;
 	public GameObject trigger;
 	public GameObject trigger2;
-	private SkinnedMeshRenderer child1;
-	private SkinnedMeshRenderer child2;
+	private SkinnedMeshRenderer characterRenderer;
+	private SkinnedMeshRenderer weaponRenderer;
 	private bool dying;
 	public Texture grenadeTex;
 	public Texture bulletsTex;
@@ -109,9 +109,9 @@ public class GameManager : MonoBehaviour
 		btnHealthX = (int)(Screen.height * 0.21f);
 		btnHealthY = (int)(Screen.height * 0.027f);
 
-		// While MAX_HEALTH equals INITIAL_HEALTH, the value here stays. Once MAX_HEALTH differs,
+		// While health equals INITIAL_HEALTH, the value here stays. Once health differs,
 		// OnGUI copies it into currentHealth, which drives the death check.
-		MAX_HEALTH=1000;
+		health=INITIAL_HEALTH;
 		currentHealth=102;
 
 		// Any value but "False", including a missing key, counts as sound on and is stored as
@@ -233,21 +233,21 @@ public class GameManager : MonoBehaviour
 			
 			// The bar spans full health / 1.23 of the frame width. At 720 px high the frame is 240
 			// and a full bar is 195. At 500 health the bar is about 98.
-			if(MAX_HEALTH==INITIAL_HEALTH)
+			if(health==INITIAL_HEALTH)
 			{
-				newBarWidth = (MAX_HEALTH/1000)*btnHealthWidth/1.23f;
+				newBarWidth = (health/INITIAL_HEALTH)*btnHealthWidth/1.23f;
 			}
 			else
 			{
-				currentHealth = MAX_HEALTH;
-				newBarWidth = (currentHealth/1000)*btnHealthWidth/1.23f;
+				currentHealth = health;
+				newBarWidth = (currentHealth/INITIAL_HEALTH)*btnHealthWidth/1.23f;
 			}
 			
 			GUI.DrawTexture(new Rect(btnHealthX, btnHealthY, btnHealthWidth, btnHealthHeight), clockBG);
 			
-			if(MAX_HEALTH > 0)
+			if(health > 0)
 			{
-				GUI.DrawTexture(new Rect(Screen.height*0.25f, btnHealthY+((float)btnHealthY*1.3f), newBarWidth, btnHealthHeight-((float)btnHealthHeight*1.6f)), clockFG);
+				GUI.DrawTexture(new Rect(Screen.height*0.25f, btnHealthY+(btnHealthY*1.3f), newBarWidth, btnHealthHeight-(btnHealthHeight*1.6f)), clockFG);
 			}
 
 			// The best score is saved as soon as it is beaten, so it persists even if the game
@@ -273,8 +273,8 @@ public class GameManager : MonoBehaviour
 		}
 		
 		// Death sequence: enable the triggers, release the enemy flags, and play the death
-		// animation on layer 1, once. Invoke uses scaled time, so hit runs 1.7 s later and game
-		// over follows 2 s after that.
+		// animation on layer 1, once. Invoke uses scaled time, so hidePlayer runs 1.7 s later and
+		// game over follows 2 s after that.
 		if(currentHealth<=0 && !dying)
 		{
 			dying = true;
@@ -287,7 +287,7 @@ public class GameManager : MonoBehaviour
 			GameObject.Find("player").animation["Dead_2"].layer=1;
 			GameObject.Find("player").animation.Play("Dead_2",PlayMode.StopAll);
 			
-			Invoke("hit",1.7f);
+			Invoke("hidePlayer",1.7f);
 		}
 		// OnDeath draws with GUI calls, so it must run from OnGUI. It forces timeScale to 0 on
 		// every event.
@@ -364,13 +364,13 @@ public class GameManager : MonoBehaviour
 	/// <summary>
 	/// Hides the character and weapon renderers, found by object name, then schedules game over.
 	/// </summary>
-	void hit()
+	void hidePlayer()
 	{
-		child1 = GameObject.Find("Marine_character").GetComponent<SkinnedMeshRenderer>();
-		child2 = GameObject.Find("AK74M_Scope_LOD0").GetComponent<SkinnedMeshRenderer>();
+		characterRenderer = GameObject.Find("Marine_character").GetComponent<SkinnedMeshRenderer>();
+		weaponRenderer = GameObject.Find("AK74M_Scope_LOD0").GetComponent<SkinnedMeshRenderer>();
 		
-		child1.enabled=false;
-		child2.enabled=false;
+		characterRenderer.enabled=false;
+		weaponRenderer.enabled=false;
 
 		AdsManager.ShowChartboostInterstitial();
 		AdsManager.ShowBanner();

@@ -159,9 +159,9 @@ void Anim()
 
 	// Each hit on a Player-tagged collider costs 0.15 health, or 0.3 per second at the 0.5 s
 	// repeat. The ray starts 1.3 units up.
-	if(GameObject.Find("Camera").GetComponentInChildren<Camera>().enabled && GameManager.MAX_HEALTH >= 0 && !GameManager.isPause  && !GameManager.isGameOver && Physics.Raycast(transform.position + new Vector3(0,1.3f,0), targetdir, out hit)){
+	if(GameObject.Find("Camera").GetComponentInChildren<Camera>().enabled && GameManager.health >= 0 && !GameManager.isPause  && !GameManager.isGameOver && Physics.Raycast(transform.position + new Vector3(0,1.3f,0), targetdir, out hit)){
 			if(hit.collider.tag == "Player"){
-			GameManager.MAX_HEALTH  -= 0.15f;
+			GameManager.health  -= 0.15f;
 			Vector3 incomingVec = hit.point - transform.position;
 			Vector3 reflectVec = Vector3.Reflect(incomingVec, hit.normal);
 			Debug.DrawLine(transform.position, hit.point, Color.red);

@@ -175,7 +175,7 @@ public class StaticTopEnemyAI: MonoBehaviour{
 		Vector3 fwd = this.player.position - this.transform.position;
 		
 		
-		if(GameObject.Find("Camera").GetComponentInChildren<Camera>().enabled ==true && GameManager.MAX_HEALTH >= 0 && GameManager.isPause==false && GameManager.isGameOver == false) {
+		if(GameObject.Find("Camera").GetComponentInChildren<Camera>().enabled ==true && GameManager.health >= 0 && GameManager.isPause==false && GameManager.isGameOver == false) {
 
 			print ("good to see u");
 		
@@ -187,7 +187,7 @@ public class StaticTopEnemyAI: MonoBehaviour{
 				if (hit.collider.tag == "Player") {			
 					// The drain happens once per frame, so it depends on frame rate: 60 fps takes
 					// 9 health per second.
-					GameManager.MAX_HEALTH -= 0.15f;
+					GameManager.health -= 0.15f;
 					startAttack = true;
 				} else {
 				

@@ -139,7 +139,7 @@ public class firebutton : MonoBehaviour {
 		}
 		// The counter only runs while health is below 999; shooting the health box sets it to
 		// 1000, which freezes the blink.
-		if(GameManager.MAX_HEALTH<999f)
+		if(GameManager.health<999f)
 		{
 			counter++;
 		}
@@ -252,7 +252,7 @@ public class firebutton : MonoBehaviour {
 	/// </summary>
 	void checkhit()
 	{
-		if(GameManager.MAX_HEALTH>0 && !GameManager.isGameOver)
+		if(GameManager.health>0 && !GameManager.isGameOver)
 		{
 			if(ammo>0)
 			{
@@ -471,7 +471,7 @@ public class firebutton : MonoBehaviour {
 							{
 								// Shooting the health box restores health to 1000 and removes the
 								// box after half a second.
-								GameManager.MAX_HEALTH = 1000;
+								GameManager.health = 1000;
 								audio.PlayOneShot(bullethitmetalSound);
 								metalEffect = Instantiate(prefabMetal,hit.point, transform.rotation) as GameObject;
 

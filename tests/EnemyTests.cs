@@ -15,9 +15,9 @@ public class EnemyTests : Session
 	{
 		Find("Enemy1b").GetComponent<MovingEnemiesAI>().enabled = false;
 		Transform enemy = Find("Enemy1a").transform;
-		float health = GameManager.MAX_HEALTH;
+		float health = GameManager.health;
 		Host.Frames(60);
-		Assert.Equal(60 * 0.15f, health - GameManager.MAX_HEALTH, 1);
+		Assert.Equal(60 * 0.15f, health - GameManager.health, 1);
 		float toPlayer = Quaternion.LookRotation(Position("player") - enemy.position).eulerAngles.y;
 		Assert.Equal(toPlayer, enemy.eulerAngles.y, 0);
 	}
@@ -28,13 +28,13 @@ public class EnemyTests : Session
 		Find("Enemy1a").GetComponent<StaticTopEnemyAI>().enabled = false;
 		Transform walker = Find("Enemy1b").transform;
 		Until(() => Vector3.Distance(walker.position, Position("player")) <= 5, 120);
-		float health = GameManager.MAX_HEALTH;
+		float health = GameManager.health;
 		Host.Frames(61);
 		Assert.True(walker.animation.IsPlaying("attack"));
-		Assert.Equal(health - 2 * 0.15f, GameManager.MAX_HEALTH, 2);
+		Assert.Equal(health - 2 * 0.15f, GameManager.health, 2);
 
 		float away = Vector3.Distance(walker.position, Position("Gunship"));
-		GameManager.MAX_HEALTH = 0;
+		GameManager.health = 0;
 		Host.Frames(60);
 		Assert.Equal(away - 5, Vector3.Distance(walker.position, Position("Gunship")), 0);
 	}
@@ -119,7 +119,7 @@ public class EnemyTests : Session
 		Assert.NotNull(Find("subpart3"));
 		for (int i = 0; i < 120; i++, Host.Frames(1))
 		{
-			GameManager.MAX_HEALTH = 998;
+			GameManager.health = 998;
 			Assert.Null(Find("healthbox"));
 		}
 	}

@@ -46,11 +46,11 @@ public class FireTests : Session
 	[Fact]
 	public void TheBlinkingHealthBoxRestoresHealth()
 	{
-		GameManager.MAX_HEALTH = 500;
+		GameManager.health = 500;
 		Host.Drag(600, 400, 4, 0, 1);
 		Until(() => Find("healthbox") != null, 60);
 		Fire();
-		Assert.InRange(GameManager.MAX_HEALTH, 999, 1000);
+		Assert.InRange(GameManager.health, 999, 1000);
 		Host.Frames(40);
 		Assert.Null(Find("healthbox"));
 	}
@@ -61,13 +61,13 @@ public class FireTests : Session
 		int shown = 0;
 		for (int i = 0; i < 120; i++, Host.Frames(1))
 		{
-			GameManager.MAX_HEALTH = 1000;
+			GameManager.health = 1000;
 			if (Find("healthbox")) shown++;
 		}
 		Assert.Equal(0, shown);
 		for (int i = 0; i < 120; i++, Host.Frames(1))
 		{
-			GameManager.MAX_HEALTH = 998;
+			GameManager.health = 998;
 			if (Find("healthbox")) shown++;
 		}
 		Assert.Equal(38, shown);

@@ -11,7 +11,7 @@ public class HudTests : Session
 	{
 		Assert.Equal(new[] { "\"50\" style 1", "\"0/5\" style 1", "\"0\" style 6", "\"0\" style 6" }, System.Array.ConvertAll(Drawn("Label"), d => d.what));
 		float full = 240 / 1.23f;
-		GameManager.MAX_HEALTH = 500;
+		GameManager.health = 500;
 		Host.Frames(1);
 		Assert.Equal(full / 2, System.Array.Find(Drawn("DrawTexture"), d => d.what == "clockFG").rect.width, 0);
 	}
@@ -76,7 +76,7 @@ public class HudTests : Session
 	[InlineData(820, "MainMenu")]
 	public void NoHealthPlaysTheDeathAndShowsTheGameOverScreen(float x, string scene)
 	{
-		GameManager.MAX_HEALTH = 0;
+		GameManager.health = 0;
 		Host.Frames(1);
 		Assert.True(Find("player").animation.IsPlaying("Dead_2"));
 		Assert.NotNull(Find("trigger"));
