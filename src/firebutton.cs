@@ -163,8 +163,8 @@ public class firebutton : MonoBehaviour {
 				{
 					if(GUI.Button(new Rect(Screen.width*0.8f,Screen.height*0.5f,Screen.width*0.1f,Screen.width*0.1f),string.Empty,fireb.customStyles[2]))
 					{
-						// Arming a grenade makes the next resolved shot go through checkhit2 and
-						// makes Shoot skip the ammo cost.
+						// Arming a grenade makes the next resolved shot go through launchGrenade
+						// and makes Shoot skip the ammo cost.
 						grenadeTaken=true;
 						grenadeno++;
 						
@@ -182,7 +182,7 @@ public class firebutton : MonoBehaviour {
 					if(!grenadeTaken)
 						checkhit();
 					else
-						checkhit2();
+						launchGrenade();
 				}
 				else
 				{
@@ -219,7 +219,7 @@ public class firebutton : MonoBehaviour {
 	/// This consumes the armed grenade, then launches the projectile from grenadepos toward
 	/// whatever the centre-screen ray hits within 200 units.
 	/// </summary>
-	void checkhit2()
+	void launchGrenade()
 	{
 		grenadeTaken=false;
 		ray.origin = gunpos.transform.position;
@@ -231,11 +231,10 @@ public class firebutton : MonoBehaviour {
 		player.animation.Play("Standing_Fire_One_Shot",PlayMode.StopAll);
 		if(Physics.Raycast(ray,out hit, 200))
 		{
-			Vector3 dirvec = gunpos.transform.position;
-			Debug.DrawLine(dirvec, hit.point, Color.blue);
+			Debug.DrawLine(gunpos.transform.position, hit.point, Color.blue);
 			grenadeLauncherEffect = Instantiate(grenadeLauncherPrefab,grenadepos.transform.position,transform.rotation) as GameObject;
 			grenadeLauncherEffect.transform.LookAt(hit.point);
-			// These tag lookups fill the arrays that playeEnemyDeathAnim reads; that method needs
+			// These tag lookups fill the arrays that playEnemyDeathAnim reads; that method needs
 			// them filled first, or it reads null arrays.
 			rifleenemies = GameObject.FindGameObjectsWithTag("rifleenemy");
 			gunenemies = GameObject.FindGameObjectsWithTag("gunenemy");
@@ -274,8 +273,7 @@ public class firebutton : MonoBehaviour {
 					if(Physics.Raycast(ray, out hit,200)){
 					{
 							
-							Vector3 dirvec = gunpos.transform.position;
-							Debug.DrawLine(dirvec, hit.point, Color.blue);
+							Debug.DrawLine(gunpos.transform.position, hit.point, Color.blue);
 							// A head hit kills at once and scores 10, regardless of enemyLife.
 							if(hit.collider.tag=="headrifle"){
 								GameManager.score += 10;
@@ -576,7 +574,7 @@ public class firebutton : MonoBehaviour {
 	/// Every cached enemy whose origin lies within 5 units of the last hit point plays its death
 	/// animation and is destroyed, scoring 5 each.
 	/// </summary>
-	void playeEnemyDeathAnim()
+	void playEnemyDeathAnim()
 	{
 		for(int i = 0;i<rifleenemies.Length;i++)
 		{
