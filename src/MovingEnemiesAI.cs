@@ -88,7 +88,7 @@ public class MovingEnemiesAI : MonoBehaviour {
 			model.eulerAngles = new Vector3(0, model.eulerAngles.y, 0);
 			Vector3 forward = model.TransformDirection(0, 0, localSpeed);
 			// Forward is scaled by localSpeed, so the default 9 gives 9 units per second.
-			rigidbody.MovePosition(new Vector3(rigidbody.position.x, rigidbody.position.y, rigidbody.position.z) + forward * Time.deltaTime);
+			rigidbody.MovePosition(rigidbody.position + forward * Time.deltaTime);
 			model.animation.Play(moveAnim.name);
 		}
 		}
@@ -121,12 +121,12 @@ public class MovingEnemiesAI : MonoBehaviour {
 		
 		target = GameObject.Find("player").transform;
 		
-		Vector3 targetpos1 = target.position - transform.position;
-    	Quaternion rotation1 = Quaternion.LookRotation(targetpos1 * 2.0f);
-    	rotation1.x = 0;
-   		rotation1.z = 0;
+		Vector3 targetDir = target.position - transform.position;
+    	Quaternion rotation = Quaternion.LookRotation(targetDir * 2.0f);
+    	rotation.x = 0;
+   		rotation.z = 0;
    		
-		transform.rotation = rotation1;	
+		transform.rotation = rotation;	
 		
 		model.animation.Stop(moveAnim.name);
 		model.animation.Stop(idleAnim.name);
