@@ -133,7 +133,7 @@ public class MainMenu : MonoBehaviour {
 		if(smallbackRect.Contains(Event.current.mousePosition)){
 			_backRect = bigbackRect;
 		}
-		GUI.DrawTexture(new Rect(0,0,(float)Screen.width,(float)Screen.height),bg_wall);
+		GUI.DrawTexture(new Rect(0,0,Screen.width,Screen.height),bg_wall);
 		GUI.DrawTexture(new Rect(Screen.width*0.01f,Screen.height*0.15f,Screen.width*0.4f,Screen.width*0.4f*257/650),texTitle);
 		
 		if(!isQuit) {

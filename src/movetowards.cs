@@ -34,9 +34,6 @@ public class movetowards : MonoBehaviour {
 
 
 
-	public movetowards () {
-	}
-	
 	// Use this for initialization
 	void Start () {
 		
