@@ -27,7 +27,7 @@ public class MovingtowardsHeliEnemies : MonoBehaviour {
 	/// </summary>
 	public static bool movemovingEnemies_Heli = false;
 	
-	bool movebool;
+	bool movingTowardsHeli;
 	bool moveOutOfHeli;
 	
 	public Camera cam1;
@@ -65,7 +65,7 @@ public class MovingtowardsHeliEnemies : MonoBehaviour {
 	
 	void StartMovingTowardsHeli()
 	{
-		movebool = true;
+		movingTowardsHeli = true;
 	}
 	
 	
@@ -97,7 +97,7 @@ public class MovingtowardsHeliEnemies : MonoBehaviour {
 		if(col.gameObject.name =="boxtrigger")
 		{
 			// Ends the approach and cancels any pending SecondCamActive so the first camera stays.
-			movebool =false;
+			movingTowardsHeli =false;
 			model.animation.Play(idleAnim.name, PlayMode.StopAll);
 			firstcamactive();
 			CancelInvoke("SecondCamActive");
@@ -152,7 +152,7 @@ public class MovingtowardsHeliEnemies : MonoBehaviour {
 		
 		
 	}
-		if(movebool ){
+		if(movingTowardsHeli ){
 			
 			if(model.animation.IsPlaying("Daying_on_back") || model.animation.IsPlaying("Daying_on_belt") || model.animation.IsPlaying("MG_Die_on_back") || model.animation.IsPlaying("MG_Die_on_belt") ||
 			   model.animation.IsPlaying("Daying_squat") || model.animation.IsPlaying("Daying_lying") || model.animation.IsPlaying("MG_Die_belly") || model.animation.IsPlaying("MG_Die_squat"))
